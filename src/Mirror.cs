@@ -1,0 +1,62 @@
+using UnityEngine;
+
+public class Mirror : MonoBehaviour {
+	public bool isHit = false;
+	// Use this for initialization
+	void Start () {
+		
+	}
+
+	void OnTriggerEnter2D(Collider2D laser) {
+		int positiveCross = 1;
+		if(laser.name == "Ball" && !isHit){
+			float angle = Vector2.Angle(-gameObject.transform.parent.up, laser.rigidbody2D.velocity);
+			// Calculate cross product, check for value, take away from 180.
+			if(Vector3.Cross(laser.rigidbody2D.velocity, gameObject.transform.parent.up).z > 0)
+			{
+				positiveCross = -1;
+			}
+			else{
+				positiveCross = 1;
+			}
+			
+			angle *= positiveCross;
+
+			while(angle < 0) {angle += 180; }
+			while(angle >= 180) {angle -= 180;}
+			
+			angle = 180 + (2* angle);
+			laser.rigidbody2D.velocity = rotate(angle,laser.rigidbody2D.velocity) ;
+			isHit = true;
+
+			string currentGate;
+			if(name == "Entry1"){
+				currentGate = "Entry2";
+			}
+			else{
+				currentGate = "Entry1";
+			}
+
+			if(gameObject.transform.parent.FindChild(currentGate).GetComponent<Mirror>() != null)
+			{
+				gameObject.transform.parent.FindChild(currentGate).GetComponent<Mirror>().isHit = true;
+			}
+		}
+
+	}
+	
+	void OnTriggerExit2D(Collider2D laser)
+	{
+		isHit = false;
+	}
+	
+	Vector2 rotate(float angle, Vector2 source)
+	{
+		angle = (angle*Mathf.PI)/180;
+		float x = source.x;
+		float y = source.y;
+		Vector2 dest = new Vector2(x * Mathf.Cos(angle) - y * Mathf.Sin(angle),x*Mathf.Sin(angle) + y * Mathf.Cos(angle));
+		
+		return dest;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Wall : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnTriggerEnter2D(Collider2D laser) {
+		if(laser.name == "Ball"){
+			laser.gameObject.rigidbody2D.velocity = new Vector2(0,0);
+
+		}
+	}
+}
