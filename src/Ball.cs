@@ -28,6 +28,7 @@ public class Ball : MonoBehaviour {
 			counter++;
 			if(counter > 100){
 				isActive = false;
+				currentLevel.playing = false;
 
 			}
 		}
