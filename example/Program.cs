@@ -1,5 +1,4 @@
-// The program's start: builds the game's scene from its scripts and plays it from typed commands,
-// cells as whole numbers x y: "click X Y", "drag X1 Y1 X2 Y2", "wait N" (frames).
+// The program's start: builds the game's scene from its scripts and plays it from typed commands (see README).
 using System;
 using UnityEngine;
 

@@ -42,8 +42,8 @@ namespace UnityEngine {
 			this.a = a;
 		}
 
-		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color blue { get { return new Color(0, 0, 1, 1); } }
+		public static Color red = new Color(1, 0, 0, 1);
+		public static Color blue = new Color(0, 0, 1, 1);
 	}
 
 	public static class Mathf {

@@ -133,8 +133,7 @@ namespace UnityEngine {
 		}
 
 		public Transform Find(string name) {
-			GameObject child = Children().Find(o => o.name == name);
-			return child == null ? null : child.transform;
+			return Children().Find(o => o.name == name)?.transform;
 		}
 
 		public Transform FindChild(string name) {

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: the host's part, which Unity's player does in a real game:
-// the scene's objects, loading a scene, the frame loop with a plain physics step for triggers, and the mouse.
+// Stand-in for the Unity engine: the host's part (the scene, loading it, the frame loop, physics for triggers, the mouse).
 using System;
 using System.Collections.Generic;
 
@@ -55,18 +54,17 @@ namespace UnityEngine {
 
 		public static void Press(Vector3 screen) {
 			Input.mousePosition = screen;
-			Collider2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(screen), new Vector2()).collider;
-			pressed = hit == null ? null : hit.gameObject;
-			if (pressed != null) pressed.SendMessage("OnMouseDown");
+			pressed = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(screen), new Vector2()).collider?.gameObject;
+			pressed?.SendMessage("OnMouseDown");
 		}
 
 		public static void Move(Vector3 screen) {
 			Input.mousePosition = screen;
-			if (pressed != null) pressed.SendMessage("OnMouseDrag");
+			pressed?.SendMessage("OnMouseDrag");
 		}
 
 		public static void Release() {
-			if (pressed != null) pressed.SendMessage("OnMouseUp");
+			pressed?.SendMessage("OnMouseUp");
 			pressed = null;
 		}
 	}
