@@ -43,7 +43,7 @@ public class Level : MonoBehaviour {
 	
 	public void SetActiveLevel(int level)
 	{
-		if(level != currentLevel)
+		if(level != currentLevel && level < levels.Length)
 		{
 			levels[currentLevel].gameObject.SetActive(false);
 			levels[level].gameObject.SetActive(true);

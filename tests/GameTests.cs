@@ -97,6 +97,10 @@ public class GameTests {
 		Moving(Balls()[1], 0, 0);
 		Assert.Equal(-1, Trail(Balls()[1]));
 		Shows("2 - Well Done");
+		// A goal on the last level leaves it open.
+		Player.objects.Find(o => o.name == "Goal").transform.parent = GameObject.Find("2 - Well Done").transform;
+		Play("click 9 0", "wait 70");
+		Shows("2 - Well Done");
 	}
 
 	[Fact]
