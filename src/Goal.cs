@@ -3,12 +3,12 @@ using UnityEngine;
 
 public class Goal : MonoBehaviour {
 	public bool levelComplete = false;
-	void OnTriggerEnter2D(Collider2D laser) {
-		if(laser.name == "Ball"){
+	void OnTriggerEnter2D(Collider2D ball) {
+		if(ball.name == "Ball"){
 			levelComplete = true;
-			laser.transform.Find("Trail").GetComponent<TrailRenderer>().time = -1;
-			laser.gameObject.rigidbody2D.velocity = new Vector2(0,0);
-			laser.transform.position = new Vector2(0,0);
+			ball.transform.Find("Trail").GetComponent<TrailRenderer>().time = -1;
+			ball.gameObject.rigidbody2D.velocity = new Vector2(0,0);
+			ball.transform.position = new Vector2(0,0);
 			loadNextLevel();
 		}
 	}

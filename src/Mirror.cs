@@ -7,12 +7,12 @@ public class Mirror : MonoBehaviour {
 		
 	}
 
-	void OnTriggerEnter2D(Collider2D laser) {
+	void OnTriggerEnter2D(Collider2D ball) {
 		int positiveCross = 1;
-		if(laser.name == "Ball" && !isHit){
-			float angle = Vector2.Angle(-gameObject.transform.parent.up, laser.rigidbody2D.velocity);
+		if(ball.name == "Ball" && !isHit){
+			float angle = Vector2.Angle(-gameObject.transform.parent.up, ball.rigidbody2D.velocity);
 			// Calculate cross product, check for value, take away from 180.
-			if(Vector3.Cross(laser.rigidbody2D.velocity, gameObject.transform.parent.up).z > 0)
+			if(Vector3.Cross(ball.rigidbody2D.velocity, gameObject.transform.parent.up).z > 0)
 			{
 				positiveCross = -1;
 			}
@@ -26,7 +26,7 @@ public class Mirror : MonoBehaviour {
 			while(angle >= 180) {angle -= 180;}
 			
 			angle = 180 + (2* angle);
-			laser.rigidbody2D.velocity = rotate(angle,laser.rigidbody2D.velocity) ;
+			ball.rigidbody2D.velocity = rotate(angle,ball.rigidbody2D.velocity) ;
 			isHit = true;
 
 			string currentGate;
@@ -45,7 +45,7 @@ public class Mirror : MonoBehaviour {
 
 	}
 	
-	void OnTriggerExit2D(Collider2D laser)
+	void OnTriggerExit2D(Collider2D ball)
 	{
 		isHit = false;
 	}

@@ -12,9 +12,9 @@ public class Wall : MonoBehaviour {
 		
 	}
 	
-	void OnTriggerEnter2D(Collider2D laser) {
-		if(laser.name == "Ball"){
-			laser.gameObject.rigidbody2D.velocity = new Vector2(0,0);
+	void OnTriggerEnter2D(Collider2D ball) {
+		if(ball.name == "Ball"){
+			ball.gameObject.rigidbody2D.velocity = new Vector2(0,0);
 
 		}
 	}
