@@ -21,8 +21,6 @@ public class Gateway : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D ball) {
 		if(ball.name == "Ball" && isDest == false)
 		{
-			Vector2 finalPos;
-			
 			// Identify names of 2 gateways, AND the entry / exits respectively.
 			
 			string gate;			
@@ -50,31 +48,24 @@ public class Gateway : MonoBehaviour {
 			
 
 			
-			//0-Save ball trail.
+			// Save ball trail.
 			
 			trail = ball.transform.FindChild("Trail").GetComponent<TrailRenderer>();
 			
-			//2 set final positon. by taking set gateway position. 
-			
-			finalPos = exitGate.transform.position;
-			
-			
-			//1-Create ball at output position.
+			// Create ball at output position.
 			
 			GameObject newBall = (GameObject)Instantiate(ball.gameObject);
-			newBall.transform.position = finalPos;
+			newBall.transform.position = exitGate.transform.position;
 			
-			//4-Set the destination gateway, from output to input (prevents infinite loop)
+			// Set the destination gateway, from output to input (prevents infinite loop)
 			exitGate.GetComponent<Gateway>().isDest = true;
 			entryGate.GetComponent<Gateway>().isDest = true;
 
 
 			
 
-			//3-Calculate output velocity.
-			float ang;
-			Vector3 a = exitGate.transform.eulerAngles;
-			ang = a.z - transform.eulerAngles.z;
+			// Calculate output velocity.
+			float ang = exitGate.transform.eulerAngles.z - transform.eulerAngles.z;
 			newBall.rigidbody2D.velocity = rotate(ang,ball.rigidbody2D.velocity);
 			newBall.name = "Ball";
 
