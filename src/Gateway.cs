@@ -35,16 +35,16 @@ public class Gateway : MonoBehaviour {
 			string entry, exit;
 
 			if(gameObject.name == "Entry1"){
-				entry = "Entry2";
-				exit = "Entry1";
-			}
-			else{
 				exit = "Entry2";
 				entry = "Entry1";
 			}
+			else{
+				entry = "Entry2";
+				exit = "Entry1";
+			}
 			
-			Transform exitGate = gameObject.transform.parent.parent.Find(gate).FindChild(entry);
-			Transform entryGate = gameObject.transform.parent.parent.Find(gate).FindChild(exit);
+			Transform exitGate = gameObject.transform.parent.parent.Find(gate).FindChild(exit);
+			Transform entryGate = gameObject.transform.parent.parent.Find(gate).FindChild(entry);
 			
 
 			
