@@ -29,17 +29,17 @@ public class Mirror : MonoBehaviour {
 			ball.rigidbody2D.velocity = rotate(angle,ball.rigidbody2D.velocity) ;
 			isHit = true;
 
-			string currentGate;
+			string otherEntry;
 			if(name == "Entry1"){
-				currentGate = "Entry2";
+				otherEntry = "Entry2";
 			}
 			else{
-				currentGate = "Entry1";
+				otherEntry = "Entry1";
 			}
 
-			if(gameObject.transform.parent.FindChild(currentGate).GetComponent<Mirror>() != null)
+			if(gameObject.transform.parent.FindChild(otherEntry).GetComponent<Mirror>() != null)
 			{
-				gameObject.transform.parent.FindChild(currentGate).GetComponent<Mirror>().isHit = true;
+				gameObject.transform.parent.FindChild(otherEntry).GetComponent<Mirror>().isHit = true;
 			}
 		}
 
